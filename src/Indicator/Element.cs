@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace Indicator
+namespace DigitalClock.Indicator
 {
     /// <summary>
     /// A UserControl that draws one seven-segment cell inside its single PictureBox. Segments are
