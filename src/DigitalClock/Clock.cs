@@ -192,6 +192,7 @@ namespace DigitalClock
 
                     ToDST = new DateTime(DateTime.Now.Year, 1, 1);
                     FromDST = new DateTime(DateTime.Now.Year, 1, 1);
+                    setMinutes(DateTime.Now.Minute);
                     toolTip.setString(DateTime.Now.Date);
                 }
             }
@@ -920,7 +921,7 @@ namespace DigitalClock
                             (dateToDisp.Month == remoteFromDST.Month && dateToDisp.Day < remoteFromDST.Day) ||
                         ((remoteFromDST.Month < remoteToDST.Month || remoteFromDST.Month == remoteToDST.Month &&
                             remoteFromDST.Day < remoteToDST.Day) &&
-                            ((dateToDisp.Month < remoteToDST.Month || dateToDisp.Month > remoteFromDST.Month) ||
+                            ((dateToDisp.Month > remoteToDST.Month || dateToDisp.Month < remoteFromDST.Month) ||
                             (dateToDisp.Month == remoteToDST.Month && dateToDisp.Day > remoteToDST.Day) ||
                             (dateToDisp.Month == remoteFromDST.Month && dateToDisp.Day < remoteFromDST.Day)
                             )
