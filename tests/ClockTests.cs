@@ -134,6 +134,29 @@ namespace DigitalClock.Tests
         }
 
         [Fact]
+        public void NoonShowsTwelveP()
+        {
+            Clock clock = Show(c => { c.LocalTime = false; c.MinutesOffset = 0; });
+            AssertStable(() => "11A", ShowZoneHour(clock, 11));
+            AssertStable(() => "12P", ShowZoneHour(clock, 12));
+        }
+
+
+        [Fact]
+        public void ZoneHourIsRedrawnWhenTheMinutesChange()
+        {
+            Clock clock = Show(c => { c.TimeMode = Mode.European; c.LocalTime = false; c.MinutesOffset = 0; });
+            AssertStable(() => Format(DateTime.UtcNow, false), () =>
+            {
+                E(clock, "element1").Sign = '8';
+                E(clock, "element2").Sign = '8';
+                typeof(Clock).GetField("prev_minute", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(clock, -1);
+                Pump(50);
+                return Shown(clock);
+            });
+        }
+
+        [Fact]
         public void ShowSecondsHidesTheSecondsAndMovesTheSign()
         {
             Clock clock = Show(c => c.ShowSeconds = false);

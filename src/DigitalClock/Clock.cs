@@ -698,14 +698,15 @@ namespace DigitalClock
             }
 
 
-            // Hours 0 to 12 take the A sign and 13 to 23 take P with 12 subtracted: 0 shows 12 A,
-            // 13 shows 1 P. In European mode the sign is set but not shown.
-            if (mode == Mode.European || (mode == Mode.American && hh / 12.0 <= 1))
+            // Hours 0 to 11 take the A sign and 12 to 23 take P, with 12 subtracted from 13 on:
+            // 0 shows 12 A, 12 shows 12 P, 13 shows 1 P. In European mode the sign is set but not
+            // shown.
+            if (mode == Mode.European || (mode == Mode.American && hh < 12))
             {
                 if (mode == Mode.American && hh == 0) hh = 12;
                 elementAP.Sign = 'A';
             }
-            else { hh = hh - 12; elementAP.Sign = 'P'; }
+            else { if (hh > 12) hh = hh - 12; elementAP.Sign = 'P'; }
 
             //BLANK OUR "0" FOR THE SINGLE DIGIT
             if (hh / 10 == 0) element1.Sign = ' ';
@@ -754,6 +755,8 @@ namespace DigitalClock
             if (this.prev_minute != DateTime.Now.Minute)
             {
                 setMinutes(this.prev_minute = DateTime.Now.Minute);
+                // With a minutes offset another zone's hour changes at another local minute.
+                if (!localTime) setHour(DateTime.Now.Hour);
             }
             //seconds + updating dots
             if (this.prev_second != DateTime.Now.Second)
