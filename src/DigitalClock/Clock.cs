@@ -696,7 +696,8 @@ namespace DigitalClock
                 dateToDisp.AddDays(t.DateOffset);
                 toolTip.setString(dateToDisp);
             }
-
+            // Local time: the hour turning past midnight brings a new date.
+            else toolTip.setString(DateTime.Now.Date);
 
             // Hours 0 to 11 take the A sign and 12 to 23 take P, with 12 subtracted from 13 on:
             // 0 shows 12 A, 12 shows 12 P, 13 shows 1 P. In European mode the sign is set but not
