@@ -102,9 +102,16 @@ namespace DigitalClock.Tests
             return d > 12 ? d - 24 : d;
         }
 
-        private static Func<string> ShowZoneHour(Clock clock, int hour)
+        /// <summary>Sets the other zone's hour, again if the UTC hour turned over meanwhile.</summary>
+        private static string ShowZoneHour(Clock clock, int hour)
         {
-            return () => { clock.HoursOffset = OffsetFor(hour); return Hour(clock); };
+            int offset;
+            do
+            {
+                offset = OffsetFor(hour);
+                clock.HoursOffset = offset;
+            } while (offset != OffsetFor(hour));
+            return Hour(clock);
         }
 
         private static string Format(DateTime t, bool american)
@@ -125,20 +132,20 @@ namespace DigitalClock.Tests
         public void AmericanModeShowsTwelveHoursWithSignAndEuropeanTwentyFour()
         {
             Clock clock = Show(c => { c.LocalTime = false; c.MinutesOffset = 0; });
-            AssertStable(() => "12A", ShowZoneHour(clock, 0));
-            AssertStable(() => " 1P", ShowZoneHour(clock, 13));
+            Assert.Equal("12A", ShowZoneHour(clock, 0));
+            Assert.Equal(" 1P", ShowZoneHour(clock, 13));
 
             clock.TimeMode = Mode.European;
-            AssertStable(() => " 0", ShowZoneHour(clock, 0));
-            AssertStable(() => "23", ShowZoneHour(clock, 23));
+            Assert.Equal(" 0", ShowZoneHour(clock, 0));
+            Assert.Equal("23", ShowZoneHour(clock, 23));
         }
 
         [Fact]
         public void NoonShowsTwelveP()
         {
             Clock clock = Show(c => { c.LocalTime = false; c.MinutesOffset = 0; });
-            AssertStable(() => "11A", ShowZoneHour(clock, 11));
-            AssertStable(() => "12P", ShowZoneHour(clock, 12));
+            Assert.Equal("11A", ShowZoneHour(clock, 11));
+            Assert.Equal("12P", ShowZoneHour(clock, 12));
         }
 
 
@@ -279,8 +286,7 @@ namespace DigitalClock.Tests
             Assert.NotEqual(DateTime.Today.ToShortDateString(), toolTip.Text);
 
             clock.MinutesOffset = 30;
-            clock.LocalTime = true;
-            Assert.Equal(DateTime.Today.ToShortDateString(), toolTip.Text);
+            AssertStable(() => DateTime.Today.ToShortDateString(), () => { clock.LocalTime = true; return toolTip.Text; });
             AssertStable(() => Format(DateTime.Now, false), () => { Pump(50); return Shown(clock); });
         }
 
@@ -292,8 +298,16 @@ namespace DigitalClock.Tests
             Cursor.Position = clock.PointToScreen(new Point(300, 60));
             Pump(200);
             Assert.True(toolTip.Visible);
-            Assert.Equal(DateTime.Today.ToShortDateString(), toolTip.Text);
             Assert.Equal(300 - 3, toolTip.Right);
+
+            // A new hour past midnight brings the new date.
+            AssertStable(() => DateTime.Today.ToShortDateString(), () =>
+            {
+                toolTip.setString(DateTime.Today.AddDays(-1));
+                typeof(Clock).GetField("prev_hour", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(clock, -1);
+                Pump(50);
+                return toolTip.Text;
+            });
 
             Cursor.Position = clock.PointToScreen(new Point(300, 200));
             Pump(200);
