@@ -217,7 +217,6 @@ namespace DigitalClock.Tests
                 c.AMPMActiveColor = Color.Magenta;
                 c.AMPMInactiveColor = Color.Cyan;
                 c.DotsActiveColor = Color.Yellow;
-                c.DotsInactiveColor = Color.White;
                 c.BackgroundColor = Color.Green;
             });
             using (Bitmap bitmap = new Bitmap(clock.Width, clock.Height))
@@ -271,9 +270,10 @@ namespace DigitalClock.Tests
             AssertStable(() => Format(DateTime.UtcNow.AddMinutes(-210), false),
                 () => { Pump(50); return Shown(clock); });
 
-            // A range from yesterday to tomorrow holds today, so the DST hour is added.
-            clock.ToDST = DateTime.Today.AddDays(-1);
-            clock.FromDST = DateTime.Today.AddDays(1);
+            // The range's start day is outside it, and the zone may be on the day before; two days
+            // either side hold both, so the DST hour is added.
+            clock.ToDST = DateTime.Today.AddDays(-2);
+            clock.FromDST = DateTime.Today.AddDays(2);
             AssertStable(() => Format(DateTime.UtcNow.AddMinutes(-150), false),
                 () => { Pump(50); return Shown(clock); });
             clock.FromDST = clock.ToDST;
