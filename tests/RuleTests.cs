@@ -96,6 +96,7 @@ namespace DigitalClock.Tests
             Assert.Equal(30, offset.Minutes);
             clock.HoursOffset = -14;
             Assert.Equal(-14, clock.HoursOffset);
+            Assert.Equal(-30, offset.Minutes);
         }
 
         /// <summary>The DST hours (0 or 1) that the clock adds on the given date.</summary>

@@ -220,9 +220,8 @@ namespace DigitalClock
                 {
                     Offset.Hours = value;
                 }
-                // A negative minute value is turned positive here, so a sign left over from an
-                // earlier negative hour offset is dropped.
-                if (Offset.Minutes < 0) Offset.Minutes = -Offset.Minutes;
+                // The minutes take the sign of the hours, as MinutesOffset stores them.
+                if ((Offset.Hours < 0) != (Offset.Minutes < 0)) Offset.Minutes = -Offset.Minutes;
                 // An hour offset changes only the hour digits; MinutesOffset redraws minutes too.
                 setHour(DateTime.Now.Hour);
                 dateToDisp.AddDays(getRemoteTime().DateOffset);
@@ -252,8 +251,8 @@ namespace DigitalClock
                 if (value <= 59 && value >= 0)
                 {
                     // Minutes are stored with the sign of the hours, so Offset arithmetic treats
-                    // -3:30 as Hours=-3, Minutes=-30; set HoursOffset first, or the sign comes
-                    // from the old hour value.
+                    // -3:30 as Hours=-3, Minutes=-30; HoursOffset turns the sign when the hours
+                    // change sign.
                     if(Offset.Hours<0) Offset.Minutes = -value;
                     else Offset.Minutes = value;
                 }
