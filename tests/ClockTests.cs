@@ -21,9 +21,6 @@ namespace DigitalClock.Tests
 
         public void Dispose()
         {
-            // The clock's own timer is never stopped; stop it so that it does not tick on a
-            // disposed clock during the next test.
-            if (clock != null) Get<System.Windows.Forms.Timer>(clock, "timer").Stop();
             form.Dispose();
         }
 
@@ -317,6 +314,11 @@ namespace DigitalClock.Tests
             Cursor.Position = clock.PointToScreen(new Point(300, 60));
             Pump(200);
             Assert.False(toolTip.Visible);
+
+            // Closed with the cursor over it, the clock ticks no more.
+            clock.ShowToolTip = true;
+            form.Dispose();
+            Pump(100);
         }
     }
 }

@@ -13,6 +13,7 @@ namespace DigitalClock {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing) timer.Dispose();
             base.Dispose(disposing);
         }
 
