@@ -24,7 +24,7 @@ namespace DigitalClock.Tests
             Assert.Equal("6:30:0 0", Text(new Time(10, 0) + new Time(20, 30, 0, -1)));
             Assert.Equal("20:30:0 -1", Text(new Time(-3, -30) - new Time(0, 0)));
             Assert.Equal("23:59:30 -1", Text(new Time(0, 0, 10) - new Time(0, 0, 40)));
-            Assert.Equal("1:0:0 2", Text(new Time(1, 0, 0, 1) - new Time(0, 0, 0, 1)));
+            Assert.Equal("1:0:0 0", Text(new Time(1, 0, 0, 1) - new Time(0, 0, 0, 1)));
         }
 
         private static string Lit(Element element)

@@ -155,8 +155,8 @@ namespace DigitalClock
              else
              if (hh >= 24) {hh -= 24; DO += 1;}
  
-             // Both offsets are added here, just as in operator +.
-             DO += t1.DateOffset + t2.DateOffset;
+             // The first offset is added and the second subtracted.
+             DO += t1.DateOffset - t2.DateOffset;
 
              return new Time(hh,mm,ss,DO);
         }
