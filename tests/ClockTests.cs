@@ -267,8 +267,8 @@ namespace DigitalClock.Tests
             AssertStable(() => Format(DateTime.UtcNow.AddMinutes(-210), false),
                 () => { Pump(50); return Shown(clock); });
 
-            // The range's start day is outside it, and the zone may be on the day before; two days
-            // either side hold both, so the DST hour is added.
+            // The zone may be on the day before or after; two days either side hold all three, so
+            // the DST hour is added.
             clock.ToDST = DateTime.Today.AddDays(-2);
             clock.FromDST = DateTime.Today.AddDays(2);
             AssertStable(() => Format(DateTime.UtcNow.AddMinutes(-150), false),

@@ -116,9 +116,9 @@ namespace DigitalClock.Tests
             clock.ToDST = new DateTime(2026, 3, 29);
             clock.FromDST = new DateTime(2026, 10, 25);
             Assert.Equal(1, DstHours(clock, new DateTime(2026, 6, 15)));
-            Assert.Equal(1, DstHours(clock, new DateTime(2026, 3, 30)));
+            Assert.Equal(1, DstHours(clock, new DateTime(2026, 3, 29)));
             Assert.Equal(1, DstHours(clock, new DateTime(2026, 10, 24)));
-            Assert.Equal(0, DstHours(clock, new DateTime(2026, 10, 26)));
+            Assert.Equal(0, DstHours(clock, new DateTime(2026, 10, 25)));
             Assert.Equal(0, DstHours(clock, new DateTime(2026, 12, 1)));
 
             // A range that crosses the new year, as in the southern hemisphere.

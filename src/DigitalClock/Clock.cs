@@ -920,12 +920,12 @@ namespace DigitalClock
                         ((remoteFromDST.Month > remoteToDST.Month || (remoteFromDST.Month == remoteToDST.Month &&
                             remoteFromDST.Day > remoteToDST.Day)) &&
                             (dateToDisp.Month > remoteToDST.Month && dateToDisp.Month < remoteFromDST.Month)
-                        ) || (dateToDisp.Month == remoteToDST.Month && dateToDisp.Day > remoteToDST.Day) ||
+                        ) || (dateToDisp.Month == remoteToDST.Month && dateToDisp.Day >= remoteToDST.Day) ||
                             (dateToDisp.Month == remoteFromDST.Month && dateToDisp.Day < remoteFromDST.Day) ||
                         ((remoteFromDST.Month < remoteToDST.Month || remoteFromDST.Month == remoteToDST.Month &&
                             remoteFromDST.Day < remoteToDST.Day) &&
                             ((dateToDisp.Month > remoteToDST.Month || dateToDisp.Month < remoteFromDST.Month) ||
-                            (dateToDisp.Month == remoteToDST.Month && dateToDisp.Day > remoteToDST.Day) ||
+                            (dateToDisp.Month == remoteToDST.Month && dateToDisp.Day >= remoteToDST.Day) ||
                             (dateToDisp.Month == remoteFromDST.Month && dateToDisp.Day < remoteFromDST.Day)
                             )
                         )
