@@ -536,6 +536,7 @@ namespace DigitalClock
                     toolTipOn2 = false;
                     toolTip.Visible = false;
                 }
+                controlReg.Dispose();
             }
         }
 

@@ -38,10 +38,11 @@ namespace DigitalClock
         /* Methods */
         public void UpdateToCurrent()
         {
-            // Reads the clock three times. The day offset is left unchanged.
-            hh = DateTime.Now.Hour;
-            mm = DateTime.Now.Minute;
-            ss = DateTime.Now.Second;
+            // Reads the clock once, so the three fields agree. The day offset is left unchanged.
+            DateTime now = DateTime.Now;
+            hh = now.Hour;
+            mm = now.Minute;
+            ss = now.Second;
         }
 
         /* Properties */

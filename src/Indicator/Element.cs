@@ -306,6 +306,7 @@ namespace DigitalClock.Indicator
                 // above keeps tiny sizes smooth.
                 g.DrawImage(image, 0, 0, picBox.Size.Width, picBox.Size.Height);
             }
+            gn.Dispose(); pOn.Dispose(); pOff.Dispose(); bOn.Dispose(); bOff.Dispose();
         }
 
         public void Element_Resize(object sender, EventArgs e)
@@ -345,6 +346,7 @@ namespace DigitalClock.Indicator
             {
                 components.Dispose();
             }
+            if (disposing) image.Dispose();
             base.Dispose(disposing);
         }
 
