@@ -905,7 +905,8 @@ namespace DigitalClock
         {
             //here is the local time
             DateTime dtt = localZone.ToUniversalTime(DateTime.Now);
-            // Hours and minutes come from UTC, seconds from local time.
+            // UpdateToCurrent below replaces these UTC fields with the local time, so adding the
+            // difference between the two offsets gives the other zone's time.
             Time t = new Time(dtt.Hour, localZone.ToUniversalTime(DateTime.Now).Minute, DateTime.Now.Second);
             t.UpdateToCurrent();
             //here is the time local time with offset
