@@ -149,7 +149,7 @@ namespace DigitalClock.Tests
         [Fact]
         public void ZoneHourIsRedrawnWhenTheMinutesChange()
         {
-            Clock clock = Show(c => { c.TimeMode = Mode.European; c.LocalTime = false; c.MinutesOffset = 0; });
+            Clock clock = Show(c => { c.TimeMode = Mode.European; c.LocalTime = false; c.HoursOffset = 0; c.MinutesOffset = 0; });
             AssertStable(() => Format(DateTime.UtcNow, false), () =>
             {
                 E(clock, "element1").Sign = '8';
