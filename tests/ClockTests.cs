@@ -17,7 +17,6 @@ namespace DigitalClock.Tests
     public class ClockTests : IDisposable
     {
         private readonly Form form = new Form { ClientSize = new Size(495, 139) };
-        private Clock clock;
 
         public void Dispose()
         {
@@ -26,7 +25,7 @@ namespace DigitalClock.Tests
 
         private Clock Show(Action<Clock> setUp)
         {
-            clock = new Clock();
+            Clock clock = new Clock();
             clock.Location = new Point(12, 12);
             clock.Size = new Size(471, 115);
             setUp(clock);
