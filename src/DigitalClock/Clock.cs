@@ -41,7 +41,7 @@ namespace DigitalClock
         /// Set when the mouse enters the panel or an element, and cleared by timer_Tick once the
         /// cursor leaves the panel.
         /// </summary>
-        private Boolean toolTipOn2;//switcher of availability of ToolTip on the control
+        private Boolean mouseEntered;//has the mouse cursor entered the control?
         private Align align;//a variable to hold an aligment mode
         private Indicator.Element.del_MouseAction del_MouseEnter;//a delegate for Clock class to handle the MouseEnter event from indicators
         private Time Offset;//offset of the displayed time zone from GMT
@@ -516,7 +516,7 @@ namespace DigitalClock
 
             //if availability of ToolTip is true (ShowToolTip property is set to true)
             //and if the mouse cursor moved into the control
-            if (toolTipOn2 && toolTipOn)
+            if (mouseEntered && toolTipOn)
             {
                 // The region is rebuilt on every tick in screen coordinates; Clock_Resize keeps
                 // clockPanel at (0,0), so this is the panel's screen origin.
@@ -533,7 +533,7 @@ namespace DigitalClock
                 {
                     // Leaving the panel clears the flag, so the tooltip stays hidden until the
                     // next MouseEnter.
-                    toolTipOn2 = false;
+                    mouseEntered = false;
                     toolTip.Visible = false;
                 }
                 controlReg.Dispose();
@@ -955,7 +955,7 @@ namespace DigitalClock
         {
             // Only sets the flag; timer_Tick does the showing and hiding. The indicator elements
             // report MouseEnter here through del_MouseEnter.
-            toolTipOn2 = true;
+            mouseEntered = true;
         }
         
         #endregion
