@@ -36,7 +36,7 @@ namespace DigitalClock.Indicator
         /// Raised from picBox_MouseEnter with the PictureBox as sender. A null callback passed to
         /// the constructor makes that handler throw.
         /// </summary>
-        del_MouseAction moved;
+        del_MouseAction mouseEntered;
 
         private struct State { public bool a, b, c, d, e, f, g; }
 
@@ -91,9 +91,9 @@ namespace DigitalClock.Indicator
         public PictureBox picBox;
 
 
-        public Element(del_MouseAction onMove)
+        public Element(del_MouseAction onMouseEnter)
         {
-            moved = onMove;
+            mouseEntered = onMouseEnter;
             InitializeComponent();
 
             status = new State();
@@ -329,7 +329,7 @@ namespace DigitalClock.Indicator
 
         private void picBox_MouseEnter(object sender, EventArgs e)
         {
-            moved(sender, e);
+            mouseEntered(sender, e);
         }
 
         private int round(double f)
