@@ -59,7 +59,7 @@ namespace DigitalClock.Indicator
 
         private State status;
 
-        private char Value;
+        private char sign;
 
         private Point[] ap;
         private Point[] bp;
@@ -113,25 +113,25 @@ namespace DigitalClock.Indicator
 
         public char Sign
         {
-            get { return Value; }
+            get { return sign; }
             // Only the thirteen chars handled below change the segment flags. Any other char is
-            // still stored in Value, but the segments keep their previous pattern.
+            // still stored in sign, but the segments keep their previous pattern.
             set
             {
-                Value = value;
-                if (Value == '0') { status.a = true; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = false; }
-                if (Value == '1') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = false; status.f = false; status.g = false; }
-                if (Value == '2') { status.a = true; status.b = false; status.c = true; status.d = true; status.e = false; status.f = true; status.g = true; }
-                if (Value == '3') { status.a = true; status.b = true; status.c = true; status.d = false; status.e = false; status.f = true; status.g = true; }
-                if (Value == '4') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = true; status.f = false; status.g = true; }
-                if (Value == '5') { status.a = false; status.b = true; status.c = true; status.d = false; status.e = true; status.f = true; status.g = true; }
-                if (Value == '6') { status.a = false; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = true; }
-                if (Value == '7') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = false; status.f = true; status.g = false; }
-                if (Value == '8') { status.a = true; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = true; }
-                if (Value == '9') { status.a = true; status.b = true; status.c = true; status.d = false; status.e = true; status.f = true; status.g = true; }
-                if (Value == 'A') { status.a = true; status.b = true; status.c = false; status.d = true; status.e = true; status.f = true; status.g = true; }
-                if (Value == 'P') { status.a = true; status.b = false; status.c = false; status.d = true; status.e = true; status.f = true; status.g = true; }
-                if (Value == ' ') { status.a = false; status.b = false; status.c = false; status.d = false; status.e = false; status.f = false; status.g = false; }
+                sign = value;
+                if (sign == '0') { status.a = true; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = false; }
+                if (sign == '1') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = false; status.f = false; status.g = false; }
+                if (sign == '2') { status.a = true; status.b = false; status.c = true; status.d = true; status.e = false; status.f = true; status.g = true; }
+                if (sign == '3') { status.a = true; status.b = true; status.c = true; status.d = false; status.e = false; status.f = true; status.g = true; }
+                if (sign == '4') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = true; status.f = false; status.g = true; }
+                if (sign == '5') { status.a = false; status.b = true; status.c = true; status.d = false; status.e = true; status.f = true; status.g = true; }
+                if (sign == '6') { status.a = false; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = true; }
+                if (sign == '7') { status.a = true; status.b = true; status.c = false; status.d = false; status.e = false; status.f = true; status.g = false; }
+                if (sign == '8') { status.a = true; status.b = true; status.c = true; status.d = true; status.e = true; status.f = true; status.g = true; }
+                if (sign == '9') { status.a = true; status.b = true; status.c = true; status.d = false; status.e = true; status.f = true; status.g = true; }
+                if (sign == 'A') { status.a = true; status.b = true; status.c = false; status.d = true; status.e = true; status.f = true; status.g = true; }
+                if (sign == 'P') { status.a = true; status.b = false; status.c = false; status.d = true; status.e = true; status.f = true; status.g = true; }
+                if (sign == ' ') { status.a = false; status.b = false; status.c = false; status.d = false; status.e = false; status.f = false; status.g = false; }
                 UpdateView();
             }
         }
