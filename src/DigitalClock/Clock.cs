@@ -903,11 +903,11 @@ namespace DigitalClock
         /// </summary>
         private Time getRemoteTime()
         {
-            //here is the local time
-            DateTime dtt = localZone.ToUniversalTime(DateTime.Now);
+            //here is the universal time
+            DateTime utcNow = localZone.ToUniversalTime(DateTime.Now);
             // UpdateToCurrent below replaces these UTC fields with the local time, so adding the
             // difference between the two offsets gives the other zone's time.
-            Time t = new Time(dtt.Hour, localZone.ToUniversalTime(DateTime.Now).Minute, DateTime.Now.Second);
+            Time t = new Time(utcNow.Hour, utcNow.Minute, DateTime.Now.Second);
             t.UpdateToCurrent();
             //here is the time local time with offset
             t = t + (Offset - currentOffset);
@@ -942,10 +942,7 @@ namespace DigitalClock
             // day; otherwise it is today's date at midnight.
             if (t.DateOffset != 0 && !localTime)
             {
-                DateTime dt = DateTime.Now;
-                TimeSpan ts = new TimeSpan(t.DateOffset, 0, 0, 0);
-                DateTime dt2 = dt.Add(ts);
-                dateToDisp = dt2;
+                dateToDisp = DateTime.Now.Add(new TimeSpan(t.DateOffset, 0, 0, 0));
             }
             else dateToDisp = DateTime.Now.Date;
             return t;
