@@ -806,7 +806,7 @@ namespace DigitalClock
             element5.Height = clockPanel.Height - 3;
             element6.Height = clockPanel.Height - 3;
             // At 80% height with Top at 20%, the A/P sign's bottom lines up with the digits.
-            elementAP.Height = (Int32)(clockPanel.Height * 0.8 - 0);
+            elementAP.Height = (Int32)(clockPanel.Height * 0.8);
             
             Int32 XoffSet = 3;//3 pix differention between each indicator
             Int32 eWidth = 0;//width of indicator
